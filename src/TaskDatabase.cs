@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Mimenia.SDK;
 using Mimenia.SDK.Items;
 using Mimenia.SDK.Quests;

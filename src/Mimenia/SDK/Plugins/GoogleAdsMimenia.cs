@@ -36,7 +36,7 @@ namespace Mimenia.SDK.Plugins
 
 		void Start()
 		{
-			
+			Deserialize();
 			MobileAds.Initialize(BundleManager.GoogleAdsID);
  
 			SubscribeEvents();
@@ -148,11 +148,11 @@ namespace Mimenia.SDK.Plugins
 
 		protected override void showRewardVideo(onAdsShowComplete pOnAdsShowComplete)
 		{
+			// The callback is kept statically until one of the ad events resolves it through
+			// HandleShowResult.
+			OnAdsShowComplete = pOnAdsShowComplete;
 			if (rewardBasedVideo.IsLoaded())
 			{
-				// The callback is kept statically until one of the ad events resolves it through
-				// HandleShowResult.
-				OnAdsShowComplete = pOnAdsShowComplete;
 				rewardBasedVideo.Show();
 			}
 			else

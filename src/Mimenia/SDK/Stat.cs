@@ -1,0 +1,9 @@
+using System;
+
+namespace Mimenia.SDK
+{
+	[Serializable]
+	public class Stat
+	{
+	}
+}
