@@ -11,7 +11,7 @@ public class SceneTests
 	/// <summary>
 	/// What the engine stand-in logs while the action runs.
 	/// </summary>
-	public static string Log(Action action)
+	private static string Log(Action action)
 	{
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
@@ -26,6 +26,11 @@ public class SceneTests
 		}
 
 		return log.ToString();
+	}
+
+	private static void SetSerializedField(object target, string field, object value)
+	{
+		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 	}
 
 	[Fact]
@@ -53,11 +58,8 @@ public class SceneTests
 		Button closeButton = new GameObject("Close").AddComponent<Button>();
 		Button someButton = new GameObject("Some").AddComponent<Button>();
 		// Set on the serialized fields before the window wakes, as a scene load does.
-		foreach (string field in new[] { "closeButton", "someButton" })
-		{
-			Button button = field == "closeButton" ? closeButton : someButton;
-			typeof(SampleWindow).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(sampleWindow, button);
-		}
+		SetSerializedField(sampleWindow, "closeButton", closeButton);
+		SetSerializedField(sampleWindow, "someButton", someButton);
 		window.SetActive(true);
 
 		Assert.Equal("Button click!", Log(() => someButton.onClick.Invoke()).Trim());
