@@ -27,6 +27,7 @@ public class AdsTests : IDisposable
 	public void Dispose()
 	{
 		Object.Destroy(ads);
+		RewardBasedVideoAd.Instance.tapsAd = false;
 		// The shared ad stays loaded between tests unless it is shown.
 		RewardBasedVideoAd.Instance.Show();
 	}
@@ -72,6 +73,8 @@ public class AdsTests : IDisposable
 			Engine.RunFrame(5);
 			Assert.True(AdsMimenia.RewardVideoReady());
 			results.Clear();
+			// On the second view the user taps the ad and comes back to finish it.
+			RewardBasedVideoAd.Instance.tapsAd = view == 1;
 			AdsMimenia.ShowRewardVideo(results.Add);
 			Assert.Equal(new[] { true }, results);
 		}

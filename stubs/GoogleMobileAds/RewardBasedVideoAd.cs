@@ -39,6 +39,11 @@ namespace GoogleMobileAds.Api
 
 		private bool loaded;
 
+		/// <summary>
+		/// Set by a test: the user taps the ad while it plays, leaves the app and comes back to finish it.
+		/// </summary>
+		public bool tapsAd;
+
 		public event EventHandler<EventArgs> OnAdLoaded;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 		public event EventHandler<EventArgs> OnAdOpening;
@@ -66,7 +71,8 @@ namespace GoogleMobileAds.Api
 		}
 
 		/// <summary>
-		/// Plays a loaded ad to the end: opened, started, rewarded, closed; it is then no longer loaded.
+		/// Plays a loaded ad to the end: opened, started, (left application,) rewarded, closed; it is then
+		/// no longer loaded.
 		/// </summary>
 		public void Show()
 		{
@@ -78,6 +84,10 @@ namespace GoogleMobileAds.Api
 			loaded = false;
 			OnAdOpening?.Invoke(this, EventArgs.Empty);
 			OnAdStarted?.Invoke(this, EventArgs.Empty);
+			if (tapsAd)
+			{
+				OnAdLeavingApplication?.Invoke(this, EventArgs.Empty);
+			}
 			OnAdRewarded?.Invoke(this, new Reward());
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
 		}

@@ -54,7 +54,11 @@ namespace Mimenia.SDK.Plugins
 
 		void OnDestroy()
 		{
-			unSubscibeEvents();
+			// A duplicate destroyed in Awake never subscribed.
+			if (rewardBasedVideo != null)
+			{
+				unSubscibeEvents();
+			}
 		}
 
 		void SubscribeEvents()
@@ -219,9 +223,11 @@ namespace Mimenia.SDK.Plugins
 			HandleShowResult(true);
 		}
 
+		/// <summary>
+		/// A tap on the ad leaves the app while the video goes on; Rewarded or Closed ends the show.
+		/// </summary>
 		private void HandleRewardBasedVideoLeftApplication(object sender, EventArgs args)
 		{
-			HandleShowResult(false);
 		}
 
 		#endregion
