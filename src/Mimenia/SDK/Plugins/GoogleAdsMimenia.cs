@@ -44,11 +44,11 @@ namespace Mimenia.SDK.Plugins
 			StartCoroutine(RequestRewardBasedVideo());
 		}
 
-		private void OnApplicationPause(bool p)
+		private void OnApplicationPause(bool pauseStatus)
 		{
 			// Saves pool state when the app goes to the background, since mobile apps may be
 			// killed without further callbacks.
-			if (p)
+			if (pauseStatus)
 				Serialize();
 		}
 
@@ -57,7 +57,7 @@ namespace Mimenia.SDK.Plugins
 			// A duplicate destroyed in Awake never subscribed.
 			if (rewardBasedVideo != null)
 			{
-				unSubscibeEvents();
+				UnsubscribeEvents();
 			}
 		}
 
@@ -76,7 +76,7 @@ namespace Mimenia.SDK.Plugins
 			this.rewardBasedVideo.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
 		}
 
-		void unSubscibeEvents()
+		void UnsubscribeEvents()
 		{
 			// RewardBasedVideo callback handlers.
 			this.rewardBasedVideo.OnAdLoaded -= this.HandleRewardBasedVideoLoaded;
@@ -98,13 +98,13 @@ namespace Mimenia.SDK.Plugins
 		private AdRequest CreateAdRequest()
 		{
 			AdRequest.Builder request = new AdRequest.Builder();
-			string[] s = BundleManager.AdsKeywords;
+			string[] keywords = BundleManager.AdsKeywords;
 			
 			// A null keyword list leaves the request with no keywords.
-			if (s != null)
-				for (int i = s.Length - 1; i >= 0; i--)
+			if (keywords != null)
+				for (int i = keywords.Length - 1; i >= 0; i--)
 				{
-					request.Keywords.Add(s[i]);
+					request.Keywords.Add(keywords[i]);
 				}
 
 			return request.Build();
@@ -290,8 +290,8 @@ namespace Mimenia.SDK.Plugins
 			{
 				// Adds one slot per full cooldown since lastShow. Example: stored 1, 30000 s
 				// elapsed, 14400 s cooldown gives 1 + 2 = 3, capped at poolSize 3.
-				int t = _currentPoolSize + Mathf.FloorToInt((float)(Clocks.time - lastShow) / instance.CoolDownTime);
-				return Math.Min(t, instance.poolSize);
+				int size = _currentPoolSize + Mathf.FloorToInt((float)(Clocks.time - lastShow) / instance.CoolDownTime);
+				return Math.Min(size, instance.poolSize);
 			}
 			set
 			{
