@@ -24,11 +24,8 @@ public class Research
 		var mId = JSONHelper.Get<int>(_data, "m_id", -1);
 		var aId = JSONHelper.Get<ushort>(_data, "a_id", 0);
 
-		var mob = EntityDatabase.instance[mId];
-		var anc = player.Entities.GetEntityByID(aId);
-
-		Ancient = anc;
-		Mob = mob;
+		Mob = EntityDatabase.instance[mId];
+		Ancient = player.Entities.GetEntityByID(aId);
 
 	}
 	
